@@ -1,6 +1,8 @@
 using MelonLoader;
 using UnityEngine;
 
+[assembly: MelonInfo(typeof(Color_Torch.Mod), "Color Torch", "1.0.0", "unknown")]
+
 namespace Color_Torch
 {
     public class Mod : MelonMod
