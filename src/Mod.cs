@@ -91,9 +91,14 @@ namespace Color_Torch
             Color color = new Color(prefR.Value / 255f, prefG.Value / 255f, prefB.Value / 255f);
             MelonLogger.Msg($"New color is {color}");
 
-            // If either name was not matched, this throws and the colour is not applied.
-            light1.color = color;
-            light2.color = color;
+            if (light1 != null)
+            {
+                light1.color = color;
+            }
+            if (light2 != null)
+            {
+                light2.color = color;
+            }
             MelonLogger.Msg("Color Applied");
         }
     }
