@@ -60,8 +60,7 @@ namespace Color_Torch
                 MelonLogger.Msg("At least one light is null. Searching...");
                 // FindObjectsOfTypeAll also returns inactive objects, so lights that are disabled
                 // at that moment can still be found.
-                Light[] lights = Resources.FindObjectsOfTypeAll<Light>();
-                foreach(Light light in lights)
+                foreach(Light light in Resources.FindObjectsOfTypeAll<Light>())
                 {
                     // The check sits at the top of the loop, so it stops only on the element after
                     // both are set.
